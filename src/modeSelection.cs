@@ -1,0 +1,121 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Mode picker. The chosen mode among hunting, fun and free is stored as 1 in PlayerPrefs, and Next
+/// enables once one is picked.
+/// </summary>
+public class modeSelection : MonoBehaviour
+{
+  
+    public GameObject[] modeButton;
+    public GameObject backPanel;
+    public GameObject[] nextPanel;
+    public Button _next;
+    public Image[] hImage;
+
+
+    void OnEnable()
+    {
+        Hide();
+        // Next stays disabled until a mode is chosen, and Hide has already cleared all three
+        // flags.
+        _next.GetComponent<Button>().interactable = false;
+    }
+
+    void Hide()
+    {
+        for (int i = 0; i < modeButton.Length; ++i)
+        {
+            modeButton[i].transform.GetChild(0).gameObject.SetActive(false);
+            modeButton[i].transform.localScale = new Vector3(1,1,1);
+
+            // The three flags are reset once per button, which leaves the same result as a single
+            // reset.
+            PlayerPrefs.SetInt("huntingMode", 0);
+            PlayerPrefs.SetInt("funMode", 0);
+            PlayerPrefs.SetInt("freeMode", 0);
+
+        }
+        // hImage needs three entries, in the order hunting, fun, free.
+        hImage[0].gameObject.SetActive(false);
+        hImage[1].gameObject.SetActive(false);
+        hImage[2].gameObject.SetActive(false);
+
+    }
+
+    void HideImage()
+    {
+       
+    }
+
+    public void _OnModeHandler(Button btn)
+    {
+        // Hide runs first, so after a known button exactly one flag is 1. An unknown name leaves
+        // all three at 0 and Next disabled.
+        Hide();
+        AudioManager._Instance.buttonSound1();
+
+        switch (btn.gameObject.name)
+        {
+            case "Attack":
+                btn.transform.GetChild(0).gameObject.SetActive(true);
+                PlayerPrefs.SetInt("huntingMode", 1);
+                Debug.Log("Hunting Mode....");
+                hImage[0].gameObject.SetActive(true);
+                _next.GetComponent<Button>().interactable = true;
+                break;
+
+            case "Coins":
+                btn.transform.GetChild(0).gameObject.SetActive(true);
+                PlayerPrefs.SetInt("funMode", 1);
+                Debug.Log("Fun Mode....");
+                hImage[1].gameObject.SetActive(true);
+                _next.GetComponent<Button>().interactable = true;
+                break;
+
+            case "Free":
+                btn.transform.GetChild(0).gameObject.SetActive(true);
+                PlayerPrefs.SetInt("freeMode", 1);
+                Debug.Log("Free Mode....");
+                hImage[2].gameObject.SetActive(true);
+                _next.GetComponent<Button>().interactable = true;
+                break;
+        }
+
+    }
+
+
+    public void _OnNext()
+    {
+        AudioManager._Instance.buttonSound();
+
+        // Checked in the same priority as LevelManager and Loading. nextPanel indices 0, 1 and 2
+        // match hunting, fun and free.
+        if (PlayerPrefs.GetInt("huntingMode") == 1)
+        {
+            nextPanel[0].SetActive(true);
+            Debug.Log("Hunting Mode...");
+        }
+        else if (PlayerPrefs.GetInt("funMode") == 1)
+        {
+            nextPanel[1].SetActive(true);
+            Debug.Log("Fun Mode...");
+        }
+        else if (PlayerPrefs.GetInt("freeMode") == 1)
+        {
+            nextPanel[2].SetActive(true);
+            Debug.Log("Free Mode...");
+        }
+    }
+
+    public void _OnBack()
+    {
+        AudioManager._Instance.buttonSound();
+        backPanel.SetActive(true);
+        gameObject.SetActive(false);
+    }
+
+
+ 
+}
