@@ -7,8 +7,8 @@ public class pauseScript : MonoBehaviour {
     public void _OnPause()
     {     
         AudioManager._Instance.buttonSound();
-        // A timeScale of 0 halts physics, scaled waits and Invoke calls until resume sets it back
-        // to 1.
+        // A timeScale of 0 halts physics, scaled waits and Invoke calls until resume or restart sets
+        // it back to 1.
         Time.timeScale = 0;
         AdsNetwork.ShowNonIncentiveAd("adcolony", true, false, true, true, true);
 
@@ -29,7 +29,8 @@ public class pauseScript : MonoBehaviour {
     public void _OnRestart()
     {
         AdsNetwork.ShowNonIncentiveAd("startapp", true, false, true, true, true);
-        // Reloads the scene that is currently open.
+        // Reloads the scene that is currently open, running again after the pause.
+        Time.timeScale = 1;
         Application.LoadLevel(Application.loadedLevel);
     }
 
