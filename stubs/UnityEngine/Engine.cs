@@ -238,7 +238,10 @@ namespace UnityEngine
                     {
                         timers.Remove(t);
                     }
-                    t.at += t.repeat;
+                    else
+                    {
+                        t.at += t.repeat;
+                    }
                     Call(t.owner, t.method);
                 }
             }
