@@ -77,9 +77,12 @@ namespace UnityEngine
     {
         static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
-        static List<Collider> Colliders()
+        /// <summary>
+        /// Each enabled collider on an active object, with its box worked out once.
+        /// </summary>
+        static List<(Collider c, Vector3 min, Vector3 max)> Boxes()
         {
-            return Engine.Live<Collider>().Where(c => c.enabled).ToList();
+            return Engine.Live<Collider>().Where(c => c.enabled).Select(c => (c, c.Min, c.Max)).ToList();
         }
 
         /// <summary>
@@ -90,13 +93,13 @@ namespace UnityEngine
         {
             hitInfo = default;
             Vector3 d = direction * (1f / direction.magnitude);
-            foreach (Collider c in Colliders())
+            foreach ((Collider c, Vector3 min, Vector3 max) in Boxes())
             {
                 float near = 0f, far = maxDistance;
                 bool inside = true;
                 for (int i = 0; i < 3; i++)
                 {
-                    float lo = c.Min[i] - origin[i], hi = c.Max[i] - origin[i];
+                    float lo = min[i] - origin[i], hi = max[i] - origin[i];
                     bool slab = lo <= 0f && hi >= 0f;
                     inside &= slab;
                     float t1 = d[i] == 0f ? (slab ? float.NegativeInfinity : float.PositiveInfinity) : lo / d[i];
@@ -126,17 +129,17 @@ namespace UnityEngine
                 }
                 rb.transform.position += rb.velocity * Time.deltaTime;
             }
-            List<Collider> cols = Colliders();
+            List<(Collider c, Vector3 min, Vector3 max)> boxes = Boxes();
             HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
-            for (int i = 0; i < cols.Count; i++)
+            for (int i = 0; i < boxes.Count; i++)
             {
-                for (int j = i + 1; j < cols.Count; j++)
+                for (int j = i + 1; j < boxes.Count; j++)
                 {
-                    Collider a = cols[i], b = cols[j];
-                    if (Enumerable.Range(0, 3).All(k => a.Min[k] < b.Max[k] && b.Min[k] < a.Max[k]) && now.Add((a, b)) && !touching.Contains((a, b)))
+                    var (a, b) = (boxes[i], boxes[j]);
+                    if (Enumerable.Range(0, 3).All(k => a.min[k] < b.max[k] && b.min[k] < a.max[k]) && now.Add((a.c, b.c)) && !touching.Contains((a.c, b.c)))
                     {
-                        Trigger(a, b);
-                        Trigger(b, a);
+                        Trigger(a.c, b.c);
+                        Trigger(b.c, a.c);
                     }
                 }
             }
