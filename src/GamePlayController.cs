@@ -87,6 +87,9 @@ public class GamePlayController : MonoBehaviour
         }
         else if (PlayerPrefs.GetInt("freeMode") == 1)
         {
+            // Free mode has no target and no timer.
+            Constant.isTimeStart = false;
+            Constant.isGameOver = true;
         }
 
         Debug.Log("Total Enemy==="+Constant.TotalRing);
@@ -131,10 +134,11 @@ public class GamePlayController : MonoBehaviour
     void Update()
     {
         // Runs only once per level because of the isGameOver guard; the <= also catches a count
-        // that overshoots.
+        // that overshoots. Reaching the target stops the timer, so the level cannot fail after it.
         if (Constant.TotalRing <= Constant.RingCount && Constant.isGameOver == false)
         {
             Constant.isGameOver = true;
+            Constant.isTimeStart = false;
             StartCoroutine(OnRateShown());
         }
 

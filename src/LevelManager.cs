@@ -69,8 +69,8 @@ public class LevelManager : MonoBehaviour
         }
 
 
-        // Arrow paging starts at the highest unlocked level.
-        IncreaseIndex = unLockCount;
+        // Arrow paging starts at the highest unlocked level, at most 8.
+        IncreaseIndex = Mathf.Min(unLockCount, 8);
 
         // Preselects the highest unlocked level, which also stores it as the mode's level
         // selection.

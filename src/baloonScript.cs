@@ -19,9 +19,9 @@ public class baloonScript : MonoBehaviour {
         {
             AudioManager._Instance.OnHuntingFishSound(clip);
             // Gives an upward push and hands the balloon to physics with gravity on.
-            rb.AddForce(Vector3.up * val, ForceMode.Acceleration);
             rb.useGravity =true;
             rb.isKinematic = false;
+            rb.AddForce(Vector3.up * val, ForceMode.Acceleration);
         }
 	}
 }

@@ -98,6 +98,13 @@ public class Jobs
         Assert.Equal(100f, Game.Position(shows[1], "rider")[0]);
         Assert.DoesNotContain("ObjectivePanel", shows[2]);
         Assert.Contains("ObjectivePanel", shows[3]);
+
+        // Free picked while the level loads: no target and no timer, so it neither ends nor fails.
+        var (free, _) = Game.Run("click Play\nclick Attack\nclick Next\nclick LevelNext\nclick Free\nwait 10\nshow\n");
+        Assert.StartsWith("Level1", free[1]);
+        Assert.DoesNotContain("FailPanel", free[1]);
+        Assert.DoesNotContain("RateDialog", free[1]);
+        Assert.DoesNotContain("ad unity", free[0].Substring(free[0].IndexOf("tap Free")));
     }
 
     [Fact]
@@ -153,6 +160,14 @@ public class Jobs
         Assert.Contains("      Level2 [button]\n        Highlight", shows[3]);
         Assert.Contains("hLevelComplete\ti\t2", prefs);
         Assert.Contains("hLevelSelection\ti\t2", prefs);
+
+        // Circling below the targets until 3 s are left, then rising into them: the win stops the timer.
+        var (late, _) = Game.Run("click Play\nclick Attack\nclick Next\nclick LevelNext\nwait 5.1\nhold Down\nwait 0.2\nrelease\nsteer 1\nwait 296\nsteer 0\nhold Up\nwait 0.2\nrelease\nwait 6\nshow\nclick Later\nshow\n");
+        Assert.Contains("    Kills \"3/3\"", late[1]);
+        Assert.DoesNotContain("FailPanel", late[1]);
+        Assert.Contains("    RateDialog", late[1]);
+        Assert.Contains("    CompletePanel", late[2]);
+        Assert.DoesNotContain("FailPanel", late[2]);
     }
 
     [Fact]

@@ -137,6 +137,11 @@ namespace UnityEngine
             return Math.Clamp(value, 0f, 1f);
         }
 
+        public static int Min(int a, int b)
+        {
+            return Math.Min(a, b);
+        }
+
         public static float Lerp(float a, float b, float t)
         {
             return a + (b - a) * Clamp01(t);

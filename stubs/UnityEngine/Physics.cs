@@ -59,11 +59,15 @@ namespace UnityEngine
         public bool isKinematic;
 
         /// <summary>
-        /// An acceleration for this frame: adds force times deltaTime to the velocity.
+        /// An acceleration for this frame: adds force times deltaTime to the velocity; a kinematic
+        /// body ignores it.
         /// </summary>
         public void AddForce(Vector3 force, ForceMode mode)
         {
-            velocity += force * Time.deltaTime;
+            if (!isKinematic)
+            {
+                velocity += force * Time.deltaTime;
+            }
         }
     }
 
