@@ -24,7 +24,7 @@ public class FishKill : MonoBehaviour
          gameObject.GetComponent<CapsuleCollider>().enabled = false;
          gameObject.transform.GetChild(0).gameObject.SetActive(false);
          Constant.RingCount++;
-         GameObject temp= (GameObject)Instantiate(blood,gameObject.transform.position,gameObject.transform.rotation);
+         GameObject temp= Instantiate(blood,gameObject.transform.position,gameObject.transform.rotation);
          Destroy(temp, 2f);
          // The target object lives a little longer than the blood effect, which is destroyed after
          // 2 seconds.

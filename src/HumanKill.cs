@@ -26,7 +26,7 @@ public class HumanKill : MonoBehaviour
          gameObject.transform.GetChild(0).gameObject.SetActive(false);
          // Each kill adds to RingCount, which hunting mode compares with its enemy target.
          Constant.RingCount++;
-         GameObject temp = (GameObject)Instantiate(blood, col.gameObject.transform.position, col.gameObject.transform.rotation);
+         GameObject temp = Instantiate(blood, col.gameObject.transform.position, col.gameObject.transform.rotation);
          Destroy(temp, 2f);
          Destroy(gameObject, 2.2f);
         }

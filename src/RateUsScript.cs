@@ -19,7 +19,7 @@ public class RateUsScript : MonoBehaviour {
     /// </summary>
     public void Rate()
     {
-        PlayerPrefs.SetString("RateUs", System.Convert.ToString("yes"));
+        PlayerPrefs.SetString("RateUs", "yes");
         Application.OpenURL(UserPreferences.rateUsLink);
         // The level continues half a second after the store link is opened.
         Invoke("_callLevel", 0.5f);
@@ -32,7 +32,7 @@ public class RateUsScript : MonoBehaviour {
     }
     public void Never()
     {
-        PlayerPrefs.SetString("RateUs", System.Convert.ToString("yes"));
+        PlayerPrefs.SetString("RateUs", "yes");
         GamePlayController.Instance.OnComplete();
         AudioManager._Instance.buttonSound();
         gameObject.SetActive(false);

@@ -17,23 +17,23 @@ public class SwimingGirlKill : MonoBehaviour
        if (col.gameObject.tag == "FishFront")
         {
 
-            if ((bool)dieSound)
+            if (dieSound)
             {
                 AudioManager._Instance.OnHuntingFishSound(dieSound);
             }
         
-            if ((bool) gameObject.GetComponentInChildren<CapsuleCollider>())
+            if (gameObject.GetComponentInChildren<CapsuleCollider>())
             {
                 gameObject.GetComponentInChildren<CapsuleCollider>().enabled = false;
             }
-            if ((bool)skin)
+            if (skin)
             {
                 skin.SetActive(false);
             }
             
             // This counts toward the same RingCount as ring pickups.
             Constant.RingCount = Constant.RingCount + 1;
-            GameObject b = Instantiate(blood, col.gameObject.transform.position, col.gameObject.transform.rotation) as GameObject;
+            GameObject b = Instantiate(blood, col.gameObject.transform.position, col.gameObject.transform.rotation);
 			Destroy(b,2);
 			// The parent is destroyed at 2.2 s, after the 2 s blood clone is gone.
 			Destroy(gameObject.transform.parent.gameObject,2.2f);

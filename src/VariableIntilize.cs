@@ -34,7 +34,7 @@ public class VariableIntilize : MonoBehaviour
         }
         if (!PlayerPrefs.HasKey("RateUs"))
         {
-            PlayerPrefs.SetString("RateUs", System.Convert.ToString("no"));
+            PlayerPrefs.SetString("RateUs", "no");
         }
         if (!PlayerPrefs.HasKey("tutorial"))
         {

@@ -41,7 +41,7 @@ public class mmManager : MonoBehaviour
             case "Play":
                 AudioManager._Instance.buttonSound(); 
                 AdsNetwork.ShowNonIncentiveAd("unity",true,false,true,true,true);
-                if ((bool)levelPanel)
+                if (levelPanel)
 				    levelPanel.SetActive(true);
                 gameObject.SetActive(false);
                 break;

@@ -12,7 +12,7 @@ public class pauseScript : MonoBehaviour {
         Time.timeScale = 0;
         AdsNetwork.ShowNonIncentiveAd("adcolony", true, false, true, true, true);
 
-        if ((bool)pPanel)
+        if (pPanel)
             pPanel.SetActive(true);
     }
 
@@ -22,7 +22,7 @@ public class pauseScript : MonoBehaviour {
         AudioManager._Instance.buttonSound();
         Time.timeScale = 1;
 
-        if ((bool)pPanel)
+        if (pPanel)
             pPanel.SetActive(false);
     }
 
