@@ -152,7 +152,7 @@ public class GamePlayController : MonoBehaviour
             totalTime -= Time.deltaTime;
             // The cast truncates toward zero, so the fail check fires once less than one second
             // remains.
-            int HourCounter = (int)totalTime;
+            int secondsLeft = (int)totalTime;
 
             CalculateTime();
 
@@ -171,7 +171,7 @@ public class GamePlayController : MonoBehaviour
 
             // isTimeUp is never set in this class, so this guard does not stop repeat calls;
             // OnFail's own isLevelFail flag does.
-            if (HourCounter == 0 && Constant.isTimeUp == false)
+            if (secondsLeft == 0 && Constant.isTimeUp == false)
             {
                 OnFail();
             }
