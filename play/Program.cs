@@ -1,4 +1,4 @@
-// The start: it does the host's part, the part the Unity player does. It registers the scenes in
+// The launcher: it does the host's part, the part the Unity player does. It registers the scenes in
 // build order, loads the first, and turns typed commands into the player's taps and keys, one a
 // line on standard input, until quit or the end of input.
 using System;

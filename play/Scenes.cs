@@ -1,4 +1,4 @@
-// The start's scenes, in place of Unity's scene files: each builds in code only what the scripts
+// The launcher's scenes, in place of Unity's scene files: each builds in code only what the scripts
 // look up or are wired to. Art and sounds are blank placeholders.
 using System;
 using System.Linq;

@@ -3,7 +3,7 @@ using System.Globalization;
 using System.Text.RegularExpressions;
 
 /// <summary>
-/// Runs the start as a player does, in its own process: typed commands in, the screen out.
+/// Runs the launcher as a player does, in its own process: typed commands in, the screen out.
 /// </summary>
 static class Game
 {
@@ -13,7 +13,7 @@ static class Game
     public const string Hunting = "click Play\nclick Attack\nclick Next\nclick LevelNext\nwait 6\n";
 
     /// <summary>
-    /// Returns what the start printed, split at each "show" (the part before the first is [0]),
+    /// Returns what the launcher printed, split at each "show" (the part before the first is [0]),
     /// and the PlayerPrefs file, which starts with the given lines.
     /// </summary>
     public static (string[] shows, string prefs) Run(string commands, string prefs = "")

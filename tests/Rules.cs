@@ -1,7 +1,7 @@
 using Xunit;
 
 /// <summary>
-/// The rules that the level-complete job rests on: when progress advances, the last level, and
+/// The rules that level completion rests on: when progress advances, the last level, and
 /// the rate dialog.
 /// </summary>
 public class Rules

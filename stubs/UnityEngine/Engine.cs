@@ -1,6 +1,6 @@
 // Stand-in for the Unity player: its frame loop, scene loading, time, input, logging, the
-// Application and SceneManager calls, and PlayerPrefs kept in a file. The start (play/) registers
-// the scenes and runs the frames.
+// Application and SceneManager calls, and PlayerPrefs kept in a file. The launcher (play/)
+// registers the scenes and runs the frames.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -12,8 +12,8 @@ using System.Reflection;
 namespace UnityEngine
 {
     /// <summary>
-    /// The frame loop: Start, physics, the start's tap, Update, Invoke and coroutines, LateUpdate,
-    /// then delayed destroys and scene loads at the end of the frame.
+    /// The frame loop: Start, physics, the launcher's tap, Update, Invoke and coroutines,
+    /// LateUpdate, then delayed destroys and scene loads at the end of the frame.
     /// </summary>
     public static class Engine
     {
@@ -287,7 +287,7 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// Keys that the start reports hold for the next frame; axes hold what the start sets.
+    /// Keys that the launcher reports hold for the next frame; axes hold what the launcher sets.
     /// </summary>
     public static class Input
     {

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's math types: Vector3, Quaternion (kept as Euler angles), Color
-// and Mathf, with only the members that the game's scripts, the stand-ins and the start call.
+// and Mathf, with only the members that the game's scripts, the stand-ins and the launcher call.
 using System;
 using System.Globalization;
 

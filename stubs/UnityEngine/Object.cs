@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's object model: Object, GameObject, Component, Transform,
-// Behaviour and MonoBehaviour, with only the members that the game's scripts and the start call.
+// Behaviour and MonoBehaviour, with only the members that the game's scripts and the launcher call.
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;

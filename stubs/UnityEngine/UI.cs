@@ -1,4 +1,4 @@
-// Stand-in for Unity's UI: Text, Image and Button. A button's actions are called by the start
+// Stand-in for Unity's UI: Text, Image and Button. A button's actions are called by the launcher
 // alone, as the player's tap, press and release.
 using System;
 

@@ -1,9 +1,9 @@
 using Xunit;
 
 /// <summary>
-/// One test a job of DESIGN.md, each typed into the start as a player plays it.
+/// One test for each part of the game, each typed into the launcher as a player plays it.
 /// </summary>
-public class Jobs
+public class Gameplay
 {
     [Fact]
     public void FirstLaunchSeedsDefaultsKeepsProgressAndShowsMainMenu()
